@@ -1,0 +1,10 @@
+namespace HistoryBL
+{
+    public class Constants
+    {
+        /// <summary>
+        /// The name of this plug-in.
+        /// </summary>
+        public const string PLUGIN_NAME = "HistoryBL";
+  }
+}
