@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel.Composition;
 using PELVOVANCare.Utilities.VCUtilities;
-using PELVOVANCare.Utilities.KeyUtilities;
 using HistoryAPI;
 using PELVOVANCareToolkit.Localization;
-using PELVOVANCareToolkit.MessageBoxes;
 using PELVOVANCareToolkit.Metrics;
 using PELVOVANCareToolkit.HighPrivilegeCommonFunc;
 using System.Windows.Forms;
