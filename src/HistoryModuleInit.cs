@@ -67,11 +67,9 @@ namespace HistoryBL
                 {
                     case "-historychanged":
 
-                        // Reads the next argument without a bounds check, so a trailing
-                        // "-historychanged" throws IndexOutOfRange.
-                        string sType = xme.CommandLineParameters[i + 1];
+                        string sType = (i + 1) < xme.CommandLineParameters.Length ? xme.CommandLineParameters[i + 1] : string.Empty;
                         int type;
-                        // A non-numeric type parses to 0 and is still cast to HistoryCategory.
+                        // A missing or non-numeric type parses to 0 and is still cast to HistoryCategory.
                         int.TryParse(sType, out type);
                         // History change notifications always carry an empty id.
                         string id=string.Empty;
@@ -85,11 +83,11 @@ namespace HistoryBL
                         break;
                     //Some internal transaction when internet is disconnected and NA data cannot be sent.
                     case "-historydelete":
-                        string sType2 = xme.CommandLineParameters[i + 1];
+                        string sType2 = (i + 1) < xme.CommandLineParameters.Length ? xme.CommandLineParameters[i + 1] : string.Empty;
                         int type2;
                         string id2;
-                        // The id argument is optional; when absent the delete request carries an
-                        // empty id.
+                        // The type and id arguments are optional; when absent the delete request
+                        // carries type 0 and an empty id.
                         if ((i + 2) < xme.CommandLineParameters.Length)
                             id2 = xme.CommandLineParameters[i + 2];  //Driver ID fixed and SW RecID
                         else id2 = string.Empty;    //Record ID

@@ -54,6 +54,16 @@ namespace HistoryBL.Tests
         }
 
         [Fact]
+        public void ASwitchWithoutItsValuesStillTellsOfTheChange()
+        {
+            PublishCommandLine("-historychanged");
+            PublishCommandLine("-historydelete");
+
+            Assert.Equal(2, _host.Changes.Count);
+            Assert.Equal(new[] { "0REC1", "0REC2", "1REC1" }, Items());
+        }
+
+        [Fact]
         public void SoftwareDataIsAddedToTheHistory()
         {
             CrossModuleCommunication<SoftwareDataXME>.Publish(new SoftwareDataXME { Id = "REC9", Name = "Tool", Version = "2.0" });
