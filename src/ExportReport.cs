@@ -52,7 +52,7 @@ namespace HistoryBL
         //System level
         public String GetSeagateUrl(int reportNumber)
         {
-            string currentPath = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string currentPath = AppDomain.CurrentDomain.BaseDirectory;
             // The report number is zero-padded to five digits, so 42 gives "HDDReport00042.xml";
             // numbers over 99999 keep all their digits.
             string filename = "HDDReport" + reportNumber.ToString().PadLeft(5,'0') + ".xml";
@@ -64,7 +64,7 @@ namespace HistoryBL
             MetricsController.LogItem("History", "SeagateExportToHtml", "Click");
 
             string htmlPath = "html\\seagate.html?";
-            Color backThemeColor = Color.FromArgb(255, 255, 255, 255);
+            Color backThemeColor = Colors.White;
             // Only high-contrast mode with a white desktop color keeps the normal page; any other
             // high-contrast theme gets the alternate page.
             if (System.Windows.Forms.SystemInformation.HighContrast && System.Windows.SystemColors.DesktopColor == backThemeColor)
