@@ -72,11 +72,10 @@ namespace HistoryBL
                         // A missing or non-numeric type parses to 0 and is still cast to HistoryCategory.
                         int.TryParse(sType, out type);
                         // History change notifications always carry an empty id.
-                        string id=string.Empty;
                         HistoryChangedEventArgs args = new HistoryChangedEventArgs
                         {
                             Type = (PELVOVANCareToolkit.APIs.HistoryCategory)type,
-                            Id = id,
+                            Id = string.Empty,
                         };
                         UpdateHistory update = AppCore.ApplicationService.GetInstanceOf<UpdateHistory>();
                         update.OnHistoryChanged(args);
